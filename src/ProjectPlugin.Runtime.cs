@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Rhino;
+using Rhino.Commands;
+using Rhino.Input;
+
+namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
+{
+    public partial class ProjectPlugin
+    {
+        /// <summary>The scene every script works on. Initialize creates it.</summary>
+        public static Scene Scene { get; private set; }
+
+        /// <summary>The script of each command, keyed by the Guid the command hands to RunCode.</summary>
+        static readonly Dictionary<Guid, Action<RhinoDoc>> Scripts = new Dictionary<Guid, Action<RhinoDoc>>
+        {
+            [new Guid("cbe44ec3-59b5-43c5-a9ba-1b288066ac3d")] = RunIgs,
+            [new Guid("f0334dac-553a-4459-837b-2c72cee444db")] = RunSceneClear,
+            [new Guid("5cfc9693-1c1b-4c3a-b709-8e6f2952a006")] = RunSceneRedraw,
+            [new Guid("4aa05fe8-5b36-49c2-938e-a5d6d2f13360")] = RunSessionSave,
+            [new Guid("449305f9-fc45-4537-80ac-cbb1cbf9321e")] = RunSessionOpen,
+            [new Guid("8df6cbdf-5fa2-4430-8a95-e77359ec888e")] = RunSessionUndo,
+            [new Guid("4905cf0e-f801-4bc0-a96f-3e54e28054ec")] = RunSessionRedo,
+            [new Guid("72791bb4-9a35-4da2-a118-6e96b2c9b2ef")] = RunSettings,
+            [new Guid("eb6f2297-a8f4-404e-bec2-d0d1e003b003")] = RunForm,
+        };
+
+        /// <summary>IGS, undo and redo keep the history themselves: their runs push no snapshot.</summary>
+        static readonly Action<RhinoDoc>[] HistoryScripts = { RunIgs, RunSessionUndo, RunSessionRedo };
+
+        /// <summary>Starts the add-in once: the scene with default settings.</summary>
+        public static void Initialize()
+        {
+            if (Scene == null)
+                Scene = new Scene();
+        }
+
+        /// <summary>
+        /// Runs the script registered under the id. When it changes the scene, the scene as it was
+        /// goes on the undo stack and the scene is drawn again; when it stops early, nothing changes.
+        /// </summary>
+        public static Result RunCode(Command command, Guid id, RhinoDoc doc, RunMode mode)
+        {
+            if (!Scripts.TryGetValue(id, out var script))
+            {
+                RhinoApp.WriteLine($"{command.EnglishName} has no script.");
+                return Result.Failure;
+            }
+            var before = Scene.Snapshot();
+            try
+            {
+                script(doc);
+            }
+            catch (Stop stop)
+            {
+                Scene.Restore(before);
+                return stop.Result;
+            }
+            if (Scene.Snapshot() != before)
+            {
+                if (!HistoryScripts.Contains(script))
+                {
+                    Scene.Undo.Push(before);
+                    Scene.Redo.Clear();
+                }
+                Scene.Draw(doc);
+            }
+            return Result.Success;
+        }
+
+        /// <summary>Ends a script early with its result.</summary>
+        sealed class Stop : Exception
+        {
+            public Stop(Result result) => Result = result;
+
+            public Result Result { get; }
+        }
+
+        static Stop Fail(string message)
+        {
+            RhinoApp.WriteLine(message);
+            return new Stop(Result.Failure);
+        }
+
+        internal static string N(double number) => number.ToString("0.####", CultureInfo.InvariantCulture);
+
+        static Diagram FormDiagram => Scene.Form ?? throw Fail("There is no form diagram: run IGS_form first.");
+
+        static Diagram ForceDiagram => Scene.Force ?? throw Fail("There is no force diagram: run IGS_force_from_form first.");
+
+        static string Ask(string prompt)
+        {
+            var answer = "";
+            var result = RhinoGet.GetString(prompt, true, ref answer);
+            return result == Result.Success ? answer : throw new Stop(result);
+        }
+
+        static double AskNumber(string prompt, double number)
+        {
+            var result = RhinoGet.GetNumber(prompt, true, ref number);
+            return result == Result.Success ? number : throw new Stop(result);
+        }
+
+        static double[] Numbers(string text) => text.Split(',').Select(word =>
+            double.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : throw Fail($"Not a number: {word}")).ToArray();
+
+        /// <summary>Keys typed as one word, 0,2,5, each below count.</summary>
+        static int[] AskKeys(string prompt, int count)
+        {
+            var keys = Ask(prompt).Split(',').Select(word =>
+                int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out var key) ? key : throw Fail($"Not a key: {word}")).ToArray();
+            foreach (var key in keys.Where(key => key < 0 || key >= count))
+                throw Fail($"Key {key} is out of range: there are {count}.");
+            return keys;
+        }
+
+        /// <summary>A vector typed as x,y or x,y,z.</summary>
+        static double[] AskVector(string prompt)
+        {
+            var numbers = Numbers(Ask(prompt));
+            if (numbers.Length < 2 || numbers.Length > 3)
+                throw Fail("Type a vector as x,y or x,y,z.");
+            return new[] { numbers[0], numbers[1], numbers.Length == 3 ? numbers[2] : 0 };
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for RhinoCommon's Rhino.Geometry.Point3d.
+namespace Rhino.Geometry
+{
+    public struct Point3d
+    {
+        public Point3d(double x, double y, double z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
+
+        public double X { get; }
+        public double Y { get; }
+        public double Z { get; }
+    }
+}
