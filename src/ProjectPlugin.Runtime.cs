@@ -25,6 +25,17 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             [new Guid("4905cf0e-f801-4bc0-a96f-3e54e28054ec")] = RunSessionRedo,
             [new Guid("72791bb4-9a35-4da2-a118-6e96b2c9b2ef")] = RunSettings,
             [new Guid("eb6f2297-a8f4-404e-bec2-d0d1e003b003")] = RunForm,
+            [new Guid("6894f5c1-6822-449c-ac0b-7139d2cca021")] = RunFormAttributes,
+            [new Guid("4d0539cf-06d4-40da-9696-8dcb30d5f270")] = RunFormSelectFixed,
+            [new Guid("aeb2d929-b4ea-4a58-a379-527beaaa9036")] = RunFormSelectInd,
+            [new Guid("3fe3f8bc-62e5-4b6b-9295-0362b404fc88")] = RunFormCheckDof,
+            [new Guid("f3958757-8603-4d59-b4b7-dbd1444a05d3")] = RunFormAssignForces,
+            [new Guid("a21d0611-2baa-45d0-b982-982063c04a05")] = RunFormLoads,
+            [new Guid("8bd2bed8-84ad-4864-a2d6-1d0131e6c44d")] = RunFormUpdateFromQind,
+            [new Guid("f4218054-1037-4f5b-8c39-e67088b64bca")] = RunFormComputeLoadpath,
+            [new Guid("af6cf2e9-8dc7-441e-a4cb-db5a2a7d9bcb")] = RunFormMove,
+            [new Guid("22844833-f7e1-48a5-91da-7f9e4c0be891")] = RunFormMoveNodes,
+            [new Guid("23902b69-00b4-485a-abf6-db175ed779dd")] = RunCheckEquilibrium,
         };
 
         /// <summary>IGS, undo and redo keep the history themselves: their runs push no snapshot.</summary>
