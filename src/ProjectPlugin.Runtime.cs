@@ -36,6 +36,16 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             [new Guid("af6cf2e9-8dc7-441e-a4cb-db5a2a7d9bcb")] = RunFormMove,
             [new Guid("22844833-f7e1-48a5-91da-7f9e4c0be891")] = RunFormMoveNodes,
             [new Guid("23902b69-00b4-485a-abf6-db175ed779dd")] = RunCheckEquilibrium,
+            [new Guid("3fcc8475-f029-4596-aad2-6c865d949e70")] = RunForceFromForm,
+            [new Guid("2adc716d-d616-4f2c-b6c3-77b070ea0fc2")] = RunForceUpdate,
+            [new Guid("f43f70ee-b180-4763-8b79-ed32bd9e515a")] = RunForceUpdate,
+            [new Guid("9a9ba83e-1cbd-43d4-bed4-62ccd1b7ee14")] = RunForceMove,
+            [new Guid("dbed12ee-81b2-4436-8943-b72118ac5619")] = RunForceMoveNodes,
+            [new Guid("42309902-8c76-4278-9823-f78640352e35")] = RunForceScale,
+            [new Guid("c4efeeca-011b-4fb9-9307-46a93bc9bad2")] = RunForceScale,
+            [new Guid("2d3fba16-e51b-4951-bd08-d0e801f1afe5")] = RunForceSelectAnchor,
+            [new Guid("0d1fc5f6-bd02-4a9e-97a5-887b0fa7a178")] = RunForceSelectFixed,
+            [new Guid("d9f7c9de-52ab-4475-b828-5b01ed529c17")] = RunCheckAngles,
         };
 
         /// <summary>IGS, undo and redo keep the history themselves: their runs push no snapshot.</summary>
