@@ -46,6 +46,20 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             [new Guid("2d3fba16-e51b-4951-bd08-d0e801f1afe5")] = RunForceSelectAnchor,
             [new Guid("0d1fc5f6-bd02-4a9e-97a5-887b0fa7a178")] = RunForceSelectFixed,
             [new Guid("d9f7c9de-52ab-4475-b828-5b01ed529c17")] = RunCheckAngles,
+            [new Guid("a003edae-8451-44fb-809c-f7a22e00fd64")] = RunFormUpdateFromForce,
+            [new Guid("115cf2d0-ed0e-4bb0-a79f-0ef5ea6860a9")] = RunFormUpdateFromForce,
+            [new Guid("c3a15e0c-1156-42e4-941f-68862182731c")] = RunUpdateBoth,
+            [new Guid("d4a01125-73f4-4540-8027-876969d566c7")] = RunFormConstraintsVertices,
+            [new Guid("799defc3-eb24-4b39-9364-810a1bf1f66b")] = RunFormConstraintsEdges,
+            [new Guid("9c2bcfdf-a19f-4f87-b62e-6d60219b9ab9")] = RunFormConstraintsCustom,
+            [new Guid("efc106d6-72ac-464c-8f3b-56d6f4f02cf3")] = RunFormConstraintsDefault,
+            [new Guid("ad3e9e5e-0abf-4275-99b1-73a130414f57")] = RunFormConstraintsCorners,
+            [new Guid("fe9c7bf9-73db-4f76-b5b1-a151e2dc4a53")] = RunFormConstraintsForce2,
+            [new Guid("513c90d9-5169-40c2-837c-4e5fe69e2e1e")] = RunFormConstraintsRemove,
+            [new Guid("cd8cddca-4feb-4915-87eb-479351926519")] = RunFormConstraintsExportJson,
+            [new Guid("72e99897-d4d0-40eb-b5a9-e99bffcf69da")] = RunForceConstraintsVertices,
+            [new Guid("a801d2e3-def8-437a-960c-2e5515e4d6b7")] = RunForceConstraintsApplied,
+            [new Guid("cf6c83f9-9ea9-48b4-b711-eacbbbb37d75")] = RunForceLoadsVertices,
         };
 
         /// <summary>IGS, undo and redo keep the history themselves: their runs push no snapshot.</summary>
