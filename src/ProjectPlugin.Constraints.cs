@@ -32,13 +32,15 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             RunCheckAngles(doc);
         }
 
-        static void RunFormConstraintsVertices(RhinoDoc doc)
+        static void RunFormConstraintsVertices(RhinoDoc doc) => ConstrainVertices(FormDiagram, "Vertex keys");
+
+        /// <summary>Gives the vertices whose keys are typed a Line along the typed direction.</summary>
+        static void ConstrainVertices(Diagram diagram, string prompt)
         {
-            var form = FormDiagram;
-            var keys = AskKeys("Vertex keys", form.Vertices.Count);
+            var keys = AskKeys(prompt, diagram.Vertices.Count);
             var line = AskVector("Direction to move along (0,0 holds)");
             foreach (var key in keys)
-                form.Vertices[key].Line = line;
+                diagram.Vertices[key].Line = line;
         }
 
         static void RunFormConstraintsEdges(RhinoDoc doc)
@@ -109,14 +111,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             RhinoApp.WriteLine($"Saved {file}.");
         }
 
-        static void RunForceConstraintsVertices(RhinoDoc doc)
-        {
-            var force = ForceDiagram;
-            var keys = AskKeys("Force vertex keys", force.Vertices.Count);
-            var line = AskVector("Direction to move along (0,0 holds)");
-            foreach (var key in keys)
-                force.Vertices[key].Line = line;
-        }
+        static void RunForceConstraintsVertices(RhinoDoc doc) => ConstrainVertices(ForceDiagram, "Force vertex keys");
 
         /// <summary>The force edges of the independent form edges keep their direction and length.</summary>
         static void RunForceConstraintsApplied(RhinoDoc doc)

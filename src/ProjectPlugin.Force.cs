@@ -67,13 +67,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             force.Anchor = AskKeys("Anchor key", force.Vertices.Count)[0];
         }
 
-        static void RunForceSelectFixed(RhinoDoc doc)
-        {
-            var force = ForceDiagram;
-            var keys = AskKeys("Fixed force vertex keys", force.Vertices.Count);
-            for (int i = 0; i < force.Vertices.Count; i++)
-                force.Vertices[i].IsFixed = keys.Contains(i);
-        }
+        static void RunForceSelectFixed(RhinoDoc doc) => SelectFixed(ForceDiagram, "Fixed force vertex keys");
 
         /// <summary>
         /// Prints the largest angle between a form edge and its force edge, and the edges above
@@ -139,16 +133,22 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
         /// </summary>
         static double ForceGeometry(Diagram form, Diagram force)
         {
-            var incidence = Matrix<double>.Build.Dense(force.Edges.Count, force.Vertices.Count);
-            for (int i = 0; i < force.Edges.Count; i++)
-            {
-                incidence[i, force.Edges[i].V] += 1;
-                incidence[i, force.Edges[i].U] -= 1;
-            }
             var held = Enumerable.Range(0, force.Vertices.Count).Where(v => v == force.Anchor || force.Vertices[v].IsFixed).ToList();
             var loose = Enumerable.Range(0, force.Vertices.Count).Except(held).ToList();
-            Matrix<double> Columns(List<int> keys) => Matrix<double>.Build.DenseOfColumnVectors(keys.Select(incidence.Column));
-            Matrix<double> a = Columns(loose), h = Columns(held), inverse = a.PseudoInverse();
+            // MathNet has no empty matrix; an all-zero column changes no solution.
+            Matrix<double> a = Matrix<double>.Build.Dense(force.Edges.Count, Math.Max(1, loose.Count)),
+                h = Matrix<double>.Build.Dense(force.Edges.Count, held.Count);
+            for (int i = 0; i < force.Edges.Count; i++)
+            {
+                foreach (var (v, sign) in new[] { (force.Edges[i].V, 1.0), (force.Edges[i].U, -1.0) })
+                {
+                    if (held.Contains(v))
+                        h[i, held.IndexOf(v)] += sign;
+                    else
+                        a[i, loose.IndexOf(v)] += sign;
+                }
+            }
+            var inverse = PseudoInverse(a);
             var residual = 0.0;
             for (int axis = 0; axis < 2; axis++)
             {

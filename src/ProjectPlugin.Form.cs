@@ -28,12 +28,14 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             field.SetValue(element, field.FieldType == typeof(bool) ? bool.Parse(value) : Numbers(value)[0]);
         }
 
-        static void RunFormSelectFixed(RhinoDoc doc)
+        static void RunFormSelectFixed(RhinoDoc doc) => SelectFixed(FormDiagram, "Fixed vertex keys");
+
+        /// <summary>Fixes the vertices whose keys are typed and frees all others.</summary>
+        static void SelectFixed(Diagram diagram, string prompt)
         {
-            var form = FormDiagram;
-            var keys = AskKeys("Fixed vertex keys", form.Vertices.Count);
-            for (int i = 0; i < form.Vertices.Count; i++)
-                form.Vertices[i].IsFixed = keys.Contains(i);
+            var keys = AskKeys(prompt, diagram.Vertices.Count);
+            for (int i = 0; i < diagram.Vertices.Count; i++)
+                diagram.Vertices[i].IsFixed = keys.Contains(i);
         }
 
         static void RunFormSelectInd(RhinoDoc doc)
@@ -91,7 +93,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
                 throw Fail("There is no independent edge: run IGS_form_select_ind first.");
             var dep = Enumerable.Range(0, form.Edges.Count).Except(ind).ToList();
             var qInd = Vector<double>.Build.DenseOfEnumerable(ind.Select(i => form.Edges[i].Q));
-            var qDep = Equilibrium(form, dep).PseudoInverse() * -(Equilibrium(form, ind) * qInd);
+            var qDep = PseudoInverse(Equilibrium(form, dep)) * -(Equilibrium(form, ind) * qInd);
             for (int c = 0; c < dep.Count; c++)
                 form.Edges[dep[c]].Q = qDep[c];
             foreach (var e in form.Edges)
@@ -138,7 +140,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
         static Matrix<double> Equilibrium(Diagram form, IList<int> edges)
         {
             var free = form.FreeVertices().ToList();
-            var matrix = Matrix<double>.Build.Dense(2 * free.Count, edges.Count);
+            // MathNet has no empty matrix; an all-zero row or column changes no rank or solution.
+            var matrix = Matrix<double>.Build.Dense(Math.Max(1, 2 * free.Count), Math.Max(1, edges.Count));
             for (int c = 0; c < edges.Count; c++)
             {
                 var e = form.Edges[edges[c]];
@@ -154,6 +157,10 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             }
             return matrix;
         }
+
+        /// <summary>The SVD pseudo-inverse, for least squares; MathNet's gives NaN for an all-zero matrix.</summary>
+        static Matrix<double> PseudoInverse(Matrix<double> matrix) =>
+            matrix.FrobeniusNorm() == 0 ? Matrix<double>.Build.Dense(matrix.ColumnCount, matrix.RowCount) : matrix.PseudoInverse();
 
         /// <summary>The size of sum Q_e (x_v - x_u) at each free vertex.</summary>
         static Dictionary<int, double> Residuals(Diagram form)

@@ -42,8 +42,9 @@ namespace Tests
                 "IGS_form_update_from_qind", "IGS_force_update" }).ToArray());
             Assert.Equal(((6.5, -0.5), (6.5, 0.0)), (At(1), At(2)));
             var output = Host.Run(Made.Concat(new[] { "IGS_form_move_nodes 2,3 0.5,0", "IGS_form_update_from_qind",
-                "IGS_force_update_force_objects_combine", "IGS_check_angles" }).ToArray());
+                "IGS_force_update_force_objects_combine", "IGS_check_angles", "IGS_force_loads_vertices", "IGS_force_update" }).ToArray());
             Assert.Contains("Largest angle: 0 degrees", output);
+            Assert.Contains("Largest residual: 0\nIGS_force_update -> True", output);
             Assert.Equal(0.375, Host.Scene.Force.LengthOf(Host.Scene.Force.Edges[4]), 9);
         }
 

@@ -12,10 +12,12 @@ namespace Tests
         [Fact]
         public void CheckDofCountsWithAndWithoutSupports()
         {
-            var output = Host.Run($"IGS_form {Truss}", "IGS_form_check_dof", "IGS_form_select_fixed 0,1", "IGS_form_check_dof");
+            var output = Host.Run($"IGS_form {Truss}", "IGS_form_check_dof", "IGS_form_select_fixed 0,1", "IGS_form_check_dof",
+                "IGS_form_select_fixed 0,1,2", "IGS_form_check_dof");
             Assert.Contains("k = 1, m = 1", output);
             Assert.Contains("k = 4, m = 0", output);
-            Assert.Equal(new[] { true, true, false, false, false, false }, Host.Scene.Form.Vertices.Select(v => v.IsFixed));
+            Assert.Contains("k = 6, m = 0", output);
+            Assert.Equal(new[] { true, true, true, false, false, false }, Host.Scene.Form.Vertices.Select(v => v.IsFixed));
         }
 
         [Fact]
