@@ -6,22 +6,22 @@ using RhinoCodePlatform.Rhino3D.UI;
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
 {
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_513c90d9 : global::Rhino.Commands.Command
+    public class FormConstraintsRemoveCommand : global::Rhino.Commands.Command
     {
       /// <summary>
       /// RunCode receives this id to choose the script. It must stay equal to the id that script
       /// was registered under.
       /// </summary>
       public System.Guid CommandId { get; } = new System.Guid("513c90d9-5169-40c2-837c-4e5fe69e2e1e");
-      public ProjectCommand_513c90d9()
+      public FormConstraintsRemoveCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_513c90d9 command.
+      /// Gets the only instance of the FormConstraintsRemoveCommand command.
       /// </summary>
-      public static ProjectCommand_513c90d9 Instance { get; private set; }
+      public static FormConstraintsRemoveCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Renaming it breaks macros and aliases that call

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("c4efeeca-011b-4fb9-9307-46a93bc9bad2")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_c4efeeca : global::Rhino.Commands.Command
+    public class ForceHandlesScaleCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("c4efeeca-011b-4fb9-9307-46a93bc9bad2");
-      public ProjectCommand_c4efeeca()
+      public ForceHandlesScaleCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_c4efeeca command.
+      /// Gets the only instance of the ForceHandlesScaleCommand command.
       /// </summary>
-      public static ProjectCommand_c4efeeca Instance { get; private set; }
+      public static ForceHandlesScaleCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Renaming it breaks macros and aliases that refer

@@ -6,22 +6,22 @@ using RhinoCodePlatform.Rhino3D.UI;
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
 {
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_23902b69 : global::Rhino.Commands.Command
+    public class CheckEquilibriumCommand : global::Rhino.Commands.Command
     {
       /// <summary>
       /// RunCode receives this id to select the script to run. Changing it stops the command from
       /// reaching that script.
       /// </summary>
       public System.Guid CommandId { get; } = new System.Guid("23902b69-00b4-485a-abf6-db175ed779dd");
-      public ProjectCommand_23902b69()
+      public CheckEquilibriumCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_23902b69 command.
+      /// Gets the only instance of the CheckEquilibriumCommand command.
       /// </summary>
-      public static ProjectCommand_23902b69 Instance { get; private set; }
+      public static CheckEquilibriumCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Keep it unique among the plugin's commands.

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("cd8cddca-4feb-4915-87eb-479351926519")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_cd8cddca : global::Rhino.Commands.Command
+    public class FormConstraintsExportJsonCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("cd8cddca-4feb-4915-87eb-479351926519");
-      public ProjectCommand_cd8cddca()
+      public FormConstraintsExportJsonCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_cd8cddca command.
+      /// Gets the only instance of the FormConstraintsExportJsonCommand command.
       /// </summary>
-      public static ProjectCommand_cd8cddca Instance { get; private set; }
+      public static FormConstraintsExportJsonCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. It has to stay unique, and renaming it breaks

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("ad3e9e5e-0abf-4275-99b1-73a130414f57")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_ad3e9e5e : global::Rhino.Commands.Command
+    public class FormConstraintsCornersCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("ad3e9e5e-0abf-4275-99b1-73a130414f57");
-      public ProjectCommand_ad3e9e5e()
+      public FormConstraintsCornersCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_ad3e9e5e command.
+      /// Gets the only instance of the FormConstraintsCornersCommand command.
       /// </summary>
-      public static ProjectCommand_ad3e9e5e Instance { get; private set; }
+      public static FormConstraintsCornersCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. A clash with another command name would make one

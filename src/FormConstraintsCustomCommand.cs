@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("9c2bcfdf-a19f-4f87-b62e-6d60219b9ab9")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_9c2bcfdf : global::Rhino.Commands.Command
+    public class FormConstraintsCustomCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("9c2bcfdf-a19f-4f87-b62e-6d60219b9ab9");
-      public ProjectCommand_9c2bcfdf()
+      public FormConstraintsCustomCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_9c2bcfdf command.
+      /// Gets the only instance of the FormConstraintsCustomCommand command.
       /// </summary>
-      public static ProjectCommand_9c2bcfdf Instance { get; private set; }
+      public static FormConstraintsCustomCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Renaming it breaks scripts and aliases that call

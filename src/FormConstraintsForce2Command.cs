@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("fe9c7bf9-73db-4f76-b5b1-a151e2dc4a53")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_fe9c7bf9 : global::Rhino.Commands.Command
+    public class FormConstraintsForce2Command : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("fe9c7bf9-73db-4f76-b5b1-a151e2dc4a53");
-      public ProjectCommand_fe9c7bf9()
+      public FormConstraintsForce2Command()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_fe9c7bf9 command.
+      /// Gets the only instance of the FormConstraintsForce2Command command.
       /// </summary>
-      public static ProjectCommand_fe9c7bf9 Instance { get; private set; }
+      public static FormConstraintsForce2Command Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Keep it unique, and change it only together with

@@ -6,22 +6,22 @@ using RhinoCodePlatform.Rhino3D.UI;
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
 {
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_72e99897 : global::Rhino.Commands.Command
+    public class ForceConstraintsVerticesCommand : global::Rhino.Commands.Command
     {
       /// <summary>
       /// RunCode receives this id to pick the script. Edit it only together with the script it is
       /// registered for.
       /// </summary>
       public System.Guid CommandId { get; } = new System.Guid("72e99897-d4d0-40eb-b5a9-e99bffcf69da");
-      public ProjectCommand_72e99897()
+      public ForceConstraintsVerticesCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_72e99897 command.
+      /// Gets the only instance of the ForceConstraintsVerticesCommand command.
       /// </summary>
-      public static ProjectCommand_72e99897 Instance { get; private set; }
+      public static ForceConstraintsVerticesCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. It has to be unique across all loaded commands.

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("a801d2e3-def8-437a-960c-2e5515e4d6b7")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_a801d2e3 : global::Rhino.Commands.Command
+    public class ForceConstraintsAppliedCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("a801d2e3-def8-437a-960c-2e5515e4d6b7");
-      public ProjectCommand_a801d2e3()
+      public ForceConstraintsAppliedCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_a801d2e3 command.
+      /// Gets the only instance of the ForceConstraintsAppliedCommand command.
       /// </summary>
-      public static ProjectCommand_a801d2e3 Instance { get; private set; }
+      public static ForceConstraintsAppliedCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. It must stay unique among the plugin's commands.

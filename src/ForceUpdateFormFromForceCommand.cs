@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("115cf2d0-ed0e-4bb0-a79f-0ef5ea6860a9")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_115cf2d0 : global::Rhino.Commands.Command
+    public class ForceUpdateFormFromForceCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("115cf2d0-ed0e-4bb0-a79f-0ef5ea6860a9");
-      public ProjectCommand_115cf2d0()
+      public ForceUpdateFormFromForceCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_115cf2d0 command.
+      /// Gets the only instance of the ForceUpdateFormFromForceCommand command.
       /// </summary>
-      public static ProjectCommand_115cf2d0 Instance { get; private set; }
+      public static ForceUpdateFormFromForceCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. It must not clash with any other command name.

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("f43f70ee-b180-4763-8b79-ed32bd9e515a")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_f43f70ee : global::Rhino.Commands.Command
+    public class ForceUpdateForceObjectsCombineCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("f43f70ee-b180-4763-8b79-ed32bd9e515a");
-      public ProjectCommand_f43f70ee()
+      public ForceUpdateForceObjectsCombineCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_f43f70ee command.
+      /// Gets the only instance of the ForceUpdateForceObjectsCombineCommand command.
       /// </summary>
-      public static ProjectCommand_f43f70ee Instance { get; private set; }
+      public static ForceUpdateForceObjectsCombineCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. It must not collide with another name, and

@@ -11,18 +11,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
     /// </summary>
     [System.Runtime.InteropServices.Guid("cf6c83f9-9ea9-48b4-b711-eacbbbb37d75")]
     [CommandStyle(Style.ScriptRunner)]
-    public class ProjectCommand_cf6c83f9 : global::Rhino.Commands.Command
+    public class ForceLoadsVerticesCommand : global::Rhino.Commands.Command
     {
       public System.Guid CommandId { get; } = new System.Guid("cf6c83f9-9ea9-48b4-b711-eacbbbb37d75");
-      public ProjectCommand_cf6c83f9()
+      public ForceLoadsVerticesCommand()
       {
         Instance = this;
       }
 
       /// <summary>
-      /// Gets the only instance of the ProjectCommand_cf6c83f9 command.
+      /// Gets the only instance of the ForceLoadsVerticesCommand command.
       /// </summary>
-      public static ProjectCommand_cf6c83f9 Instance { get; private set; }
+      public static ForceLoadsVerticesCommand Instance { get; private set; }
 
       /// <summary>
       /// Users type this name to run the command. Keep it unique across all loaded commands.
